@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
 using DevExpress.Xpf.Editors.Settings;
-using Quest.Tuning.SQLSvr.Applications.Common;
 using Quest.Tuning.SQLSvr.Applications.Common.DataModels;
 
 

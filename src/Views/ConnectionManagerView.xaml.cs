@@ -2,7 +2,6 @@ using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Automation;
 using System.Windows.Input;
-using Quest.Tuning.SQLSvr.Applications.Common;
 using Quest.Tuning.SQLSvr.Applications.Common.DataModels;
 using Quest.Tuning.SQLSvr.Applications.Common.Views;
 

@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using System.Waf.Applications;
-using System.Waf.Presentation;
 using System.Windows;
 using Quest.Tuning.SQLSvr.Applications.Common.Views;
 

@@ -1,0 +1,8 @@
+using System.Waf.Applications;
+
+namespace Quest.Tuning.SQLSvr.Applications.Common.Views
+{
+    public interface IConnectionDetailView : IView
+    {
+    }
+}

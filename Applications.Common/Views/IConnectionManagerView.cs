@@ -1,0 +1,9 @@
+using System.Waf.Applications;
+
+namespace Quest.Tuning.SQLSvr.Applications.Common.Views
+{
+    public interface IConnectionManagerView : IView
+    {
+        object GetView();
+    }
+}

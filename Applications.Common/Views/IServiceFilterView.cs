@@ -1,0 +1,9 @@
+using System.Waf.Applications;
+
+namespace Quest.Tuning.SQLSvr.Applications.Common.Views
+{
+    public interface IServiceFilterView : IView
+    {
+        void ShowDialog(object aOwner);
+    }
+}

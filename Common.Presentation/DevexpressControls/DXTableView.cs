@@ -1,0 +1,8 @@
+using DevExpress.Xpf.Grid;
+
+namespace Quest.Tuning.Common.Presentation.DevexpressControls
+{
+    public class DXTableView : TableView
+    {
+    }
+}
