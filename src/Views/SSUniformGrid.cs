@@ -38,8 +38,9 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
                 var newInotifyCollectionChanged = e.NewValue as INotifyCollectionChanged;
                 if (old != null)
                 {
-                    // Unhook from the old collection.
+                    // Unhook from the old collection and remove its children.
                     old.CollectionChanged -= element.OnItemsCollectionChanged;
+                    element.Children.Clear();
                 }
 
                 if (newInotifyCollectionChanged != null)
@@ -86,8 +87,7 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
                         }
                     }
                     break;
-                // Replace, Move and Reset leave Children as they are, so clearing the source
-                // collection does not empty the grid.
+                // Replace and Move leave Children as they are.
                 case NotifyCollectionChangedAction.Replace:
                     //Not required
                     break;
@@ -95,7 +95,12 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
                     //Not required
                     break;
                 case NotifyCollectionChangedAction.Reset:
-                    //Not required
+                    // The children are rebuilt from the source as it now stands.
+                    this.Children.Clear();
+                    foreach (var item in SourceItems)
+                    {
+                        this.Children.Add(item as UIElement);
+                    }
                     break;
             }
         }

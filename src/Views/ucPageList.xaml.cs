@@ -132,6 +132,11 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
                     // not rendered by this callback.
                     uc.CreateItems(e.NewValue as IEnumerable<Object>);
                 }
+                else if (e.NewValue == null)
+                {
+                    // A null source clears the carousel and shows the prompt.
+                    uc.CreateItems(null);
+                }
             }
         }
 
@@ -174,6 +179,9 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
                         carouseControl.Carousel.MoveTo(FActivePageIndex);
                         EndisableNextButton();
                     }
+                    break;
+                case NotifyCollectionChangedAction.Reset:
+                    CreateItems(CarouselItemSource);
                     break;
             }
         }
@@ -386,11 +394,14 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
 
         private void CreateItems(IEnumerable<Object> aSessionList)
         {
-            // An empty or null list, or a page size of zero or less, clears the carousel and
-            // restores the first-use prompt. The index and page fields keep their old values.
+            // An empty or null list, or a page size of zero or less, clears the carousel, hides
+            // the arrows and restores the first-use prompt. The index and page fields keep their
+            // old values.
             if (aSessionList == null || GetCount(aSessionList) <= 0 || EachPageItemsCount <= 0)
             {
                 carouseControl.ItemsSource = null;
+                previousButton.Visibility = Visibility.Collapsed;
+                nextButton.Visibility = Visibility.Collapsed;
                 // The header link text doubles as the prompt. It changes once at least one item is
                 // listed.
                 runtext.Text = "Select a server to find SQL";
@@ -642,15 +653,11 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
         public static readonly DependencyProperty LinkClickCommandProperty =
             DependencyProperty.Register("LinkClickCommand", typeof (ICommand), typeof (ucPageList));
 
-        /// <summary>
-        /// The registered name differs from the CLR wrapper name. Bindings and styles that use the
-        /// registered name must use this string.
-        /// </summary>
         public static readonly DependencyProperty EachPageItemsCountProperty =
-            DependencyProperty.Register("DisplageMemberPage", typeof (Int32), typeof (ucPageList));
+            DependencyProperty.Register("EachPageItemsCount", typeof (Int32), typeof (ucPageList));
 
         public static readonly DependencyProperty DisPlayFiledNameLeftProperty =
-            DependencyProperty.Register("DisPlayFiledName", typeof (String), typeof (ucPageList));
+            DependencyProperty.Register("DisPlayFiledNameLeft", typeof (String), typeof (ucPageList));
 
         public static readonly DependencyProperty DisplayFiledNameLeftBottomProperty =
             DependencyProperty.Register("DisplayFiledNameLeftBottom", typeof (String), typeof (ucPageList));
@@ -666,6 +673,6 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
                                         new UIPropertyMetadata(null, OnItemsChanged));
 
         public static readonly DependencyProperty ItemSizeProperty =
-            DependencyProperty.Register("ButtonItemSize", typeof (Size), typeof (ucPageList));
+            DependencyProperty.Register("ItemSize", typeof (Size), typeof (ucPageList));
     }
 }
