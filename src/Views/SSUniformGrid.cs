@@ -18,7 +18,7 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
             // The change callback wires up collection notifications each time SourceItems is
             // assigned.
             SourceItemsProperty = 
-                DependencyProperty.Register("SourceItems", typeof(IEnumerable<object>), typeof(SSUniformGrid), new PropertyMetadata(new PropertyChangedCallback(ItemsSourceChange)));
+                DependencyProperty.Register("SourceItems", typeof(IEnumerable<object>), typeof(SSUniformGrid), new PropertyMetadata(ItemsSourceChange));
         }    
         
         public IEnumerable<object> SourceItems

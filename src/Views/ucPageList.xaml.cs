@@ -208,9 +208,7 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
 
             //整除之后还有剩余则加1页
             Result = aTotalRowCount/EachPageItemsCount;
-            var i = 0;
-            i = aTotalRowCount%EachPageItemsCount;
-            if (i != 0)
+            if (aTotalRowCount%EachPageItemsCount != 0)
             {
                 Result++;
             }
@@ -462,7 +460,7 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
                 // Row 0 is an Auto row added before any card, and card i is placed in row i. The
                 // link goes in the row after the last card: with 3 cards, rows 0..3 exist and the
                 // link gets row 3.
-                Grid.SetRow(tempBlock, (outGrid.Children.Count));
+                Grid.SetRow(tempBlock, outGrid.Children.Count);
                 outGrid.Children.Add(tempBlock);
                 FSourceGrid.Add(outGrid);
             }
@@ -514,12 +512,10 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
                 var nItemWidth = ItemSize.Width + 6;
                 var fItemSize = new Size(nItemWidth, nItemHeight);
                 carouseControl.Carousel.ItemSize = fItemSize;
-                var fTotalSize = new Size(nItemWidth,
-                                          nItemHeight);
                 // The minimum size of the whole control tracks the carousel item, so the page is
                 // never clipped.
-                mainGrid.MinWidth = fTotalSize.Width;
-                mainGrid.MinHeight = fTotalSize.Height;
+                mainGrid.MinWidth = fItemSize.Width;
+                mainGrid.MinHeight = fItemSize.Height;
             }
         }
 
