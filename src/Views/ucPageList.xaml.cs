@@ -223,7 +223,7 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
         private Int32 GetCount(IEnumerable<Object> aList)
         {
             Int32 Result = 0;
-            foreach (object ss in aList)
+            foreach (object item in aList)
             {
                 Result++;
             }
@@ -562,16 +562,16 @@ namespace Quest.Tuning.SQLSvr.Presentation.Common.Views
             bool Left = FActivePageIndex > 0;
             bool Right = FActivePageIndex < FTotalPage - 1;
 
-            var m_ButtonLeftEnable = new BitmapImage(new Uri("/Quest.Tuning.SQLSvr.Presentation.Common;component/Images/qso_left.png", UriKind.Relative));
-            var m_ButtonRightEnable = new BitmapImage(new Uri("/Quest.Tuning.SQLSvr.Presentation.Common;component/Images/qso_right.png", UriKind.Relative));
+            var leftEnabledImage = new BitmapImage(new Uri("/Quest.Tuning.SQLSvr.Presentation.Common;component/Images/qso_left.png", UriKind.Relative));
+            var rightEnabledImage = new BitmapImage(new Uri("/Quest.Tuning.SQLSvr.Presentation.Common;component/Images/qso_right.png", UriKind.Relative));
 
-            var m_ButtonLeftDisEnable = new BitmapImage(new Uri("/Quest.Tuning.SQLSvr.Presentation.Common;component/Images/qso_left_disable.png", UriKind.Relative));
-            var m_ButtonRightDisEnable = new BitmapImage(new Uri("/Quest.Tuning.SQLSvr.Presentation.Common;component/Images/qso_right_disable.png", UriKind.Relative));
+            var leftDisabledImage = new BitmapImage(new Uri("/Quest.Tuning.SQLSvr.Presentation.Common;component/Images/qso_left_disable.png", UriKind.Relative));
+            var rightDisabledImage = new BitmapImage(new Uri("/Quest.Tuning.SQLSvr.Presentation.Common;component/Images/qso_right_disable.png", UriKind.Relative));
 
             previousButton.IsEnabled = Left;
             nextButton.IsEnabled = Right;
-            previousButton.Source = previousButton.IsEnabled ? m_ButtonLeftEnable : m_ButtonLeftDisEnable;
-            nextButton.Source = nextButton.IsEnabled ? m_ButtonRightEnable : m_ButtonRightDisEnable;
+            previousButton.Source = previousButton.IsEnabled ? leftEnabledImage : leftDisabledImage;
+            nextButton.Source = nextButton.IsEnabled ? rightEnabledImage : rightDisabledImage;
             // The size is recomputed on every page change because the last page may hold fewer
             // cards than the others.
             AjustCarouseItemSize(GetCurrentPageVisibleItemCount());
